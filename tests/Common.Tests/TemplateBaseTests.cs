@@ -15,15 +15,21 @@ namespace Common.Tests
 		private const string Session = "session";
 		private readonly TestTemplate template = new TestTemplate("Test");
 		private readonly AirplaneQuery query = new AirplaneQuery { Id = Guid.NewGuid() };
+		private readonly string key;
+
+		public TemplateBaseTests()
+		{
+			key = CacheUtil.CreateCacheKey(Session, query.Id.ToString(), String.Empty);
+		}
 
 		private SearchItemCache CachedSearch()
 		{
-			return (SearchItemCache)template.GetAvailableItemToMemCached(CacheUtil.CreateCacheKey(Session, query.Id.ToString(), String.Empty));
+			return (SearchItemCache)template.GetAvailableItemToMemCached(key);
 		}
 
 		private void StartSearch()
 		{
-			template.SaveAvailableItemSharedCache(CacheUtil.CreateCacheKey(Session, query.Id.ToString(), String.Empty), new SearchItemCache { Query = query });
+			template.SaveAvailableItemSharedCache(key, new SearchItemCache { Query = query });
 		}
 
 		[Fact]
