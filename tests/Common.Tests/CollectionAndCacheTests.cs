@@ -30,6 +30,9 @@ namespace Common.Tests
 			SearchItemCache item = new SearchItemCache();
 			Assert.Empty(item.Merchant);
 			Assert.Equal(-1, item.AmountOfResult);
+			Assert.EndsWith(item.Status.ToString(), item.ToString());
+			item.Merchant.Add(new TestTemplate("Merchant"));
+			Assert.Single(item.Merchant);
 
 			ItineraryResult result = new ItineraryResult();
 			((System.Collections.IList)result).Add(new ItineraryResultBase());

@@ -94,6 +94,8 @@ namespace Common.Tests
 			XmlDocument request = new XmlDocument();
 			request.LoadXml("<request>" + mark + "</request>");
 			template.SaveData(request, "session " + mark);
+			template.SaveData((XmlDocument)null, Session);
+			template.SaveData((XmlDocument)null);
 
 			string log = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Indexus.log"));
 			Assert.Contains("error " + mark, log);

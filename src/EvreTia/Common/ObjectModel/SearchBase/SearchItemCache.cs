@@ -44,7 +44,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 		public TemplateCollection Merchant
 		{
 			[DebuggerStepThrough]
-			get { if (merchant == null) return new TemplateCollection(); else return merchant; }
+			get { if (merchant == null) merchant = new TemplateCollection(); return merchant; }
 			
 			[DebuggerStepThrough]
 			set { merchant = value; }
@@ -96,9 +96,9 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 		public override string ToString()
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.Append(this.Query.ToString());
+			sb.Append(this.Query);
 			sb.Append(this.Merchant.ToString());
-			sb.Append(this.Result.ToString());
+			sb.Append(this.Result);
 			sb.Append(this.Status.ToString());
 			return sb.ToString();
 		}

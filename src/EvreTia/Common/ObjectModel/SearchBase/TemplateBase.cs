@@ -350,6 +350,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 			if (xmlDoc == null)
 			{
 				LogHandler.Fatal("Cannot save data to log because XmlDocument is NULL" + MethodInfo.GetCurrentMethod().ToString());
+				return;
 			}
 			
 			if (xmlDoc.OuterXml == null)
@@ -372,6 +373,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 			if (xmlDoc == null)
 			{
 				LogHandler.Fatal("Cannot save data to log because XmlDocument is NULL" + MethodInfo.GetCurrentMethod().ToString());
+				return;
 			}
 
 			if (ConfigHandler.GetIntValueFromConfigByKey("TemplateXmlLogging") == 1)
