@@ -53,7 +53,6 @@ namespace TemplateExample
 			SearchItemCache search = new SearchItemCache();
 			search.Key = key;
 			search.Query = query;
-			search.Merchant = new TemplateCollection();
 			search.Merchant.Add(template);
 			template.SaveAvailableItemSharedCache(key, search);
 
