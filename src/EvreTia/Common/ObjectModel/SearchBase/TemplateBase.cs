@@ -178,7 +178,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 
 						searchItem.EstimatedAmount += amount;
 						
-						Indexus.Common.Handler.CacheUtil.Add(Indexus.Common.Handler.CacheUtil.CreateCacheKey(sessionKey, ((AirplaneQuery)query).Id.ToString(), String.Empty), searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
+						Indexus.Common.Handler.CacheUtil.Add(cacheKey, searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
 					}
 				}
 		}
@@ -249,7 +249,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 				}
 
 
-					Indexus.Common.Handler.CacheUtil.Add(Indexus.Common.Handler.CacheUtil.CreateCacheKey(sessionKey, ((AirplaneQuery)query).Id.ToString(), String.Empty), searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
+					Indexus.Common.Handler.CacheUtil.Add(cacheKey, searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
 				}
 			}
 		}
