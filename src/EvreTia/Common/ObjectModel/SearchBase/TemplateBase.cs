@@ -166,8 +166,8 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 			SearchItemCache searchItem;
 			lock (typeof(TemplateBase))
 			{
-				string cacheKey = Indexus.Common.Handler.CacheUtil.CreateCacheKey(sessionKey, ((AirplaneQuery)query).Id.ToString(), String.Empty);
-				searchItem = Indexus.Common.Handler.CacheUtil.Get(cacheKey) as SearchItemCache;
+				string cacheKey = CacheUtil.CreateCacheKey(sessionKey, ((AirplaneQuery)query).Id.ToString(), String.Empty);
+				searchItem = CacheUtil.Get(cacheKey) as SearchItemCache;
 			
 					if (searchItem != null)
 					{
@@ -178,7 +178,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 
 						searchItem.EstimatedAmount += amount;
 						
-						Indexus.Common.Handler.CacheUtil.Add(cacheKey, searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
+						CacheUtil.Add(cacheKey, searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
 					}
 				}
 		}
@@ -191,7 +191,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 		[SuppressMessage("Microsoft.Performance", "CA1822:MarkMembersAsStatic")]
 		public void SaveAvailableItemSharedCache(string key, SearchItemCache item)
 		{
-			Indexus.Common.Handler.CacheUtil.Add(key, item, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
+			CacheUtil.Add(key, item, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
 		}
 
 		/// <summary>
@@ -201,7 +201,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 		[SuppressMessage("Microsoft.Performance", "CA1822:MarkMembersAsStatic")]
 		public object GetAvailableItemToMemCached(string key)
 		{
-			return Indexus.Common.Handler.CacheUtil.Get(key);
+			return CacheUtil.Get(key);
 		}
 
 		/// <summary>
@@ -229,8 +229,8 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 			SearchItemCache searchItem;
 			lock (typeof(TemplateBase))
 			{
-				string cacheKey = Indexus.Common.Handler.CacheUtil.CreateCacheKey(sessionKey, ((AirplaneQuery)query).Id.ToString(), String.Empty);
-				searchItem = Indexus.Common.Handler.CacheUtil.Get(cacheKey) as SearchItemCache;
+				string cacheKey = CacheUtil.CreateCacheKey(sessionKey, ((AirplaneQuery)query).Id.ToString(), String.Empty);
+				searchItem = CacheUtil.Get(cacheKey) as SearchItemCache;
 			
 				if (searchItem != null)
 				{
@@ -249,7 +249,7 @@ namespace FenriTor.Indexus.ObjectModel.SearchBase
 				}
 
 
-					Indexus.Common.Handler.CacheUtil.Add(cacheKey, searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
+					CacheUtil.Add(cacheKey, searchItem, ConfigHandler.GetDoubleValueFromConfigByKey("MaxTimeCacheSearchResult"));
 				}
 			}
 		}
